@@ -23,7 +23,7 @@ namespace PELTELOR.ElreVia.BaseLibraries
         /// Placeholder name to library resolution. Keys are case-sensitive; a placeholder not
         /// listed here resolves to null so another resolver can handle it.
         /// </summary>
-        readonly Dictionary<string, IResolutionInfo> s_dictResolutions = new Dictionary<string, IResolutionInfo>
+        readonly Dictionary<string, IResolutionInfo> _dictResolutions = new Dictionary<string, IResolutionInfo>
         {
             { "MemoryBlockManager", new LibraryResolution("Memory Block Manager", "3.5.21.30", "ELREVIA", "MBM") },
             { "NetBaseSrv"         , new LibraryResolution("Net Base Services", "4.0.0.0", "ELREVIA", "NBS") },
@@ -41,10 +41,10 @@ namespace PELTELOR.ElreVia.BaseLibraries
         /// </summary>
         private void FillPlaceholderResolutionInfos()
         {
-            if (_placeholderResolutionInfos == null || !_placeholderResolutionInfos.Any() && s_dictResolutions.Any())
+            if (_placeholderResolutionInfos == null || !_placeholderResolutionInfos.Any() && _dictResolutions.Any())
             {
                 _placeholderResolutionInfos = new List<IPlaceholderResolutionInfo>();
-                foreach (var kvp in s_dictResolutions)
+                foreach (var kvp in _dictResolutions)
                 {
                     _placeholderResolutionInfos.Add(new PlaceholderResolutionInfo(kvp.Key, kvp.Value));
                 }
@@ -65,7 +65,7 @@ namespace PELTELOR.ElreVia.BaseLibraries
             stDefaultNamespace = null;
             stResolutionInfo = null;
             // Null or empty names skip the lookup, since TryGetValue throws on a null key.
-            if (!String.IsNullOrEmpty(stPlaceholderName) && s_dictResolutions.TryGetValue(stPlaceholderName, out resolutionInfo))
+            if (!String.IsNullOrEmpty(stPlaceholderName) && _dictResolutions.TryGetValue(stPlaceholderName, out resolutionInfo))
             {
                 // Resolutions of other types, or a null namespace, give an empty string rather
                 // than null.
